@@ -35,18 +35,22 @@ namespace Persistence
         {
             string[] parts = new string[] { gr.brh(0x73de), EscapeLiteral(value), gr.brh(0x7426), EscapeLiteral(key), gr.brh(0x14ca) };
             string sql = string.Concat(parts);
-            SQLiteCommand command = new SQLiteCommand(this.Connection);
-            command.CommandText = sql;
-            command.ExecuteNonQuery();
+            using (SQLiteCommand command = new SQLiteCommand(this.Connection))
+            {
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
         }
 
         public void ExecuteInsert(string key, string first, string second, string third)
         {
             string[] parts = new string[] { gr.brh(0x744a), EscapeLiteral(first), gr.brh(0x7492), EscapeLiteral(second), gr.brh(0x74ac), EscapeLiteral(third), gr.brh(0x74cc), EscapeLiteral(key), gr.brh(0x14ca) };
             string sql = string.Concat(parts);
-            SQLiteCommand command = new SQLiteCommand(this.Connection);
-            command.CommandText = sql;
-            command.ExecuteNonQuery();
+            using (SQLiteCommand command = new SQLiteCommand(this.Connection))
+            {
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
         }
 
         public void ExecuteWithFlag(string key, string first, bool flag, string third)
@@ -55,44 +59,51 @@ namespace Persistence
             // escaping.
             string[] parts = new string[] { gr.brh(0x744a), EscapeLiteral(first), gr.brh(0x7492), flag.ToString(), gr.brh(0x74ac), EscapeLiteral(third), gr.brh(0x74cc), EscapeLiteral(key), gr.brh(0x14ca) };
             string sql = string.Concat(parts);
-            SQLiteCommand command = new SQLiteCommand(this.Connection);
-            command.CommandText = sql;
-            command.ExecuteNonQuery();
+            using (SQLiteCommand command = new SQLiteCommand(this.Connection))
+            {
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
         }
 
         public void ExecuteParameterized(string key, string first, bool flag, string third)
         {
             string sql = gr.brh(0x74f8);
-            SQLiteCommand command = new SQLiteCommand(this.Connection);
-            command.CommandText = sql;
-            command.Parameters.AddWithValue(gr.brh(0x75ac), key);
-            command.Parameters.AddWithValue(gr.brh(0x75b6), first);
-            // Stored as "True"/"False" text, the same form QueryBool parses back.
-            command.Parameters.AddWithValue(gr.brh(0x158a), flag.ToString());
-            command.Parameters.AddWithValue(gr.brh(0x75c2), third);
-            // Any failure is swallowed, so the caller cannot tell whether the row was written.
-            try
+            using (SQLiteCommand command = new SQLiteCommand(this.Connection))
             {
-                command.ExecuteNonQuery();
-            }
-            catch (Exception)
-            {
+                command.CommandText = sql;
+                command.Parameters.AddWithValue(gr.brh(0x75ac), key);
+                command.Parameters.AddWithValue(gr.brh(0x75b6), first);
+                // Stored as "True"/"False" text, the same form QueryBool parses back.
+                command.Parameters.AddWithValue(gr.brh(0x158a), flag.ToString());
+                command.Parameters.AddWithValue(gr.brh(0x75c2), third);
+                // Any failure is passed on, so the caller can tell that the row was not written.
+                try
+                {
+                    command.ExecuteNonQuery();
+                }
+                catch (Exception)
+                {
+                    throw;
+                }
             }
         }
 
         public void ExecuteQuietly(string value)
         {
             string sql = gr.brh(0x75d8);
-            SQLiteCommand command = new SQLiteCommand(this.Connection);
-            command.CommandText = sql;
-            command.Parameters.AddWithValue(gr.brh(0x763e), value);
-            command.Parameters.AddWithValue(gr.brh(0x764a), 0);
-            try
+            using (SQLiteCommand command = new SQLiteCommand(this.Connection))
             {
-                command.ExecuteNonQuery();
-            }
-            catch (Exception)
-            {
+                command.CommandText = sql;
+                command.Parameters.AddWithValue(gr.brh(0x763e), value);
+                command.Parameters.AddWithValue(gr.brh(0x764a), 0);
+                try
+                {
+                    command.ExecuteNonQuery();
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -115,20 +126,22 @@ namespace Persistence
         public string QueryScalarString(string key)
         {
             string sql = gr.brh(0x768e) + EscapeLiteral(key) + gr.brh(0x4a22);
-            SQLiteCommand command = new SQLiteCommand(this.Connection);
-            command.CommandText = sql;
-            try
+            using (SQLiteCommand command = new SQLiteCommand(this.Connection))
             {
-                object result = command.ExecuteScalar();
-                if (result != null)
+                command.CommandText = sql;
+                try
                 {
-                    return result.ToString();
+                    object result = command.ExecuteScalar();
+                    if (result != null)
+                    {
+                        return result.ToString();
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                // Errors are passed to fc.ati and the method returns null instead of throwing.
-                fc.ati(ex.ToString());
+                catch (Exception ex)
+                {
+                    // Errors are passed to fc.ati and the method returns null instead of throwing.
+                    fc.ati(ex.ToString());
+                }
             }
             return null;
         }

@@ -30,10 +30,10 @@ namespace Tests
         }
 
         [Fact]
-        public void FailedWritesAreSwallowed()
+        public void FailedWriteReachesTheCallerUnlessQuiet()
         {
             SqliteDatabase database = new SqliteDatabase();
-            database.ExecuteParameterized("theme", "dark", true, "it's");
+            Assert.ThrowsAny<Exception>(() => database.ExecuteParameterized("theme", "dark", true, "it's"));
             database.ExecuteQuietly("theme");
         }
     }
