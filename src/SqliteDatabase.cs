@@ -33,8 +33,7 @@ namespace Persistence
 
         public void ExecuteStatement(string key, string value)
         {
-            string[] parts = new string[] { gr.brh(0x73de), EscapeLiteral(value), gr.brh(0x7426), EscapeLiteral(key), gr.brh(0x14ca) };
-            string sql = string.Concat(parts);
+            string sql = gr.brh(0x73de) + EscapeLiteral(value) + gr.brh(0x7426) + EscapeLiteral(key) + gr.brh(0x14ca);
             using (SQLiteCommand command = new SQLiteCommand(this.Connection))
             {
                 command.CommandText = sql;
@@ -44,8 +43,7 @@ namespace Persistence
 
         public void ExecuteInsert(string key, string first, string second, string third)
         {
-            string[] parts = new string[] { gr.brh(0x744a), EscapeLiteral(first), gr.brh(0x7492), EscapeLiteral(second), gr.brh(0x74ac), EscapeLiteral(third), gr.brh(0x74cc), EscapeLiteral(key), gr.brh(0x14ca) };
-            string sql = string.Concat(parts);
+            string sql = gr.brh(0x744a) + EscapeLiteral(first) + gr.brh(0x7492) + EscapeLiteral(second) + gr.brh(0x74ac) + EscapeLiteral(third) + gr.brh(0x74cc) + EscapeLiteral(key) + gr.brh(0x14ca);
             using (SQLiteCommand command = new SQLiteCommand(this.Connection))
             {
                 command.CommandText = sql;
@@ -57,8 +55,7 @@ namespace Persistence
         {
             // The flag goes in as bool.ToString() text, "True" or "False", so it needs no
             // escaping.
-            string[] parts = new string[] { gr.brh(0x744a), EscapeLiteral(first), gr.brh(0x7492), flag.ToString(), gr.brh(0x74ac), EscapeLiteral(third), gr.brh(0x74cc), EscapeLiteral(key), gr.brh(0x14ca) };
-            string sql = string.Concat(parts);
+            string sql = gr.brh(0x744a) + EscapeLiteral(first) + gr.brh(0x7492) + flag.ToString() + gr.brh(0x74ac) + EscapeLiteral(third) + gr.brh(0x74cc) + EscapeLiteral(key) + gr.brh(0x14ca);
             using (SQLiteCommand command = new SQLiteCommand(this.Connection))
             {
                 command.CommandText = sql;
