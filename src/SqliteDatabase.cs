@@ -113,10 +113,6 @@ namespace Persistence
             SQLiteCommand command = new SQLiteCommand(this.Connection);
             command.CommandText = sql;
             SQLiteDataReader reader = command.ExecuteReader();
-            if (reader == null)
-            {
-                return null;
-            }
             return reader;
         }
 
