@@ -75,14 +75,7 @@ namespace Persistence
                 command.Parameters.AddWithValue(gr.brh(0x158a), flag.ToString());
                 command.Parameters.AddWithValue(gr.brh(0x75c2), third);
                 // Any failure is passed on, so the caller can tell that the row was not written.
-                try
-                {
-                    command.ExecuteNonQuery();
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
+                command.ExecuteNonQuery();
             }
         }
 
